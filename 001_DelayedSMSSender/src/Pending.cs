@@ -26,6 +26,9 @@ namespace DelayedSMSSender
         {
             InitializeComponent();
             m_pickuppath = pickup;
+            // Mono raises Activated only under a window manager that reports the active window,
+            // so the list is drawn on load as well.
+            Load += new EventHandler(Pending_Activated);
         }
 
         /// <summary>

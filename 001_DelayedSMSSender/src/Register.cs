@@ -2,7 +2,6 @@
 
 using System;
 using System.Windows.Forms;
-using InTheHand.WindowsMobile.Invocation;
 using InTheHand.Win32;
 
 #endregion
