@@ -67,14 +67,19 @@ public class JobsTests
         return f.Controls.OfType<T>().First(which);
     }
 
-    static void Click(Form f, params string[] path)
+    static MenuItem Item(Form f, params string[] path)
     {
         Menu menu = f.Menu;
         foreach (string text in path)
         {
             menu = menu.MenuItems.Cast<MenuItem>().First(i => i.Text == text);
         }
-        ((MenuItem)menu).PerformClick();
+        return (MenuItem)menu;
+    }
+
+    static void Click(Form f, params string[] path)
+    {
+        Item(f, path).PerformClick();
     }
 
     // Runs 'act' and answers, in order, the modal windows it opens; returns what each one said.
@@ -259,7 +264,7 @@ public class JobsTests
         Answering(() => Click(form, "Options", "Pending"), f =>
         {
             row = Control<ListView>(f, l => true).Items.Cast<ListViewItem>().Single().Text;
-            deletable = f.Menu.MenuItems.Cast<MenuItem>().First(i => i.Text == "Delete").Enabled;
+            deletable = Item(f, "Delete").Enabled;
             Click(f, "Done");
         });
 
