@@ -152,6 +152,16 @@ public class JobsTests
         File.WriteAllLines(Path.Combine(Pickup, due.Ticks + "_" + number), new[] { due.ToString(), number, body });
     }
 
+    // One tick of the service's own timer, as its message loop would run it.
+    static void ServicePass()
+    {
+        using (Dummy dummy = new Dummy())
+        {
+            object timer = typeof(Dummy).GetField("timer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dummy);
+            typeof(Timer).GetMethod("OnTick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(timer, new object[] { EventArgs.Empty });
+        }
+    }
+
     [Fact]
     public void Start_writes_the_trial_stamp_makes_pickup_and_defaults_the_delay()
     {
@@ -311,13 +321,30 @@ public class JobsTests
         Queue(DateTime.Now.AddHours(1), "+222", "later");
         Queue(DateTime.Now.AddMinutes(-15), "+333", "too late");
 
-        using (Dummy dummy = new Dummy())
-        {
-            object timer = typeof(Dummy).GetField("timer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dummy);
-            typeof(Timer).GetMethod("OnTick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(timer, new object[] { EventArgs.Empty });
-        }
+        ServicePass();
 
         Assert.Equal(new[] { "+111: due" }, File.ReadAllLines(Sent));
         Assert.Equal(new[] { "_+222", "_+333" }, Directory.GetFiles(Pickup).Select(p => p.Substring(p.LastIndexOf('_'))).OrderBy(s => s));
+    }
+
+    // Files "1" and "2" are listed in one order; swapping their contents puts the unreadable
+    // file ahead of the due one in one of the two cases.
+    [Theory]
+    [InlineData("1", "2")]
+    [InlineData("2", "1")]
+    public void Service_sends_past_a_file_whose_time_it_cannot_read(string due, string unreadable)
+    {
+        Directory.CreateDirectory(Pickup);
+        foreach (string name in new[] { "1", "2" })
+        {
+            File.WriteAllLines(Path.Combine(Pickup, name), name == due
+                ? new[] { DateTime.Now.AddMinutes(-2).ToString(), "+111", "due" }
+                : new[] { "not a time", "+999", "kept" });
+        }
+
+        ServicePass();
+
+        Assert.Equal(new[] { "+111: due" }, File.ReadAllLines(Sent));
+        Assert.Equal(unreadable, Path.GetFileName(Assert.Single(Directory.GetFiles(Pickup))));
     }
 }

@@ -193,6 +193,7 @@ namespace DelayedSMSSender
                 recipient_number = ccd.SelectedPropertyValue;
                 recipient.Text = String.Format("{0} <{1}>", ccd.SelectedContact.FileAs, ccd.SelectedPropertyValue);
             }
+            ccd.Dispose();
         }
 
         private void menuItem_register_Click(object sender, EventArgs e)
@@ -307,6 +308,7 @@ namespace DelayedSMSSender
             validatePickupDir();
             Pending p = new Pending(PickupPath);
             p.ShowDialog();
+            p.Dispose();
 
         }
     }

@@ -48,6 +48,7 @@ namespace DelayedSMSSender
                 return;
             }
 
+            menuItem_Delete.Enabled = true;
             foreach (string file in entries)
             {
                 // Columns follow the pickup file layout: time, number, and everything after that

@@ -24,40 +24,46 @@ namespace DelayedSMSSenderSvc
 
         public void process()
         {
-            // Any exception ends the whole pass silently. Files already sent are deleted, and
-            // later ones wait for the next call.
+            // A file that cannot be read or sent stays for the next call, and the pass goes on
+            // with the files after it.
             try
             {
                 validatePickupDir();
                 string[] files = Directory.GetFiles(PickupPath);
                 foreach (string file in files)
                 {
-                    bool processed = false;
-                    using (TextReader fp = new StreamReader(file))
+                    try
                     {
-                        // File layout: the first line is the send time, the second is the
-                        // recipient, and the rest is the body.
-                        string dateString = fp.ReadLine();
-                        string from = fp.ReadLine();
-                        string messageString = fp.ReadToEnd();
-
-                        DateTime dateTime = DateTime.Parse(dateString);
-                        TimeSpan diff = DateTime.Now - dateTime;
-                        // Sends only if the due time passed less than ten minutes ago. Due 12:00:
-                        // a run at 12:05 sends it, while runs before 12:00 or from 12:10 leave the
-                        // file in place.
-                        if (diff.TotalMinutes > 0 && diff.TotalMinutes < 10)
+                        bool processed = false;
+                        using (TextReader fp = new StreamReader(file))
                         {
-                            SmsMessage msg = new SmsMessage(from, messageString);
-                            msg.Send();
-                            processed = true;
+                            // File layout: the first line is the send time, the second is the
+                            // recipient, and the rest is the body.
+                            string dateString = fp.ReadLine();
+                            string from = fp.ReadLine();
+                            string messageString = fp.ReadToEnd();
+
+                            DateTime dateTime = DateTime.Parse(dateString);
+                            TimeSpan diff = DateTime.Now - dateTime;
+                            // Sends only if the due time passed less than ten minutes ago. Due 12:00:
+                            // a run at 12:05 sends it, while runs before 12:00 or from 12:10 leave the
+                            // file in place.
+                            if (diff.TotalMinutes > 0 && diff.TotalMinutes < 10)
+                            {
+                                SmsMessage msg = new SmsMessage(from, messageString);
+                                msg.Send();
+                                processed = true;
+                            }
+                        }
+                        // Deleted only after the reader is disposed, so the file is no longer held
+                        // open.
+                        if (processed)
+                        {
+                            File.Delete(file);
                         }
                     }
-                    // Deleted only after the reader is disposed, so the file is no longer held
-                    // open.
-                    if (processed)
+                    catch (Exception)
                     {
-                        File.Delete(file);
                     }
                 }
             }
