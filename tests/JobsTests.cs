@@ -330,16 +330,16 @@ public class JobsTests
     // Files "1" and "2" are listed in one order; swapping their contents puts the unreadable
     // file ahead of the due one in one of the two cases.
     [Theory]
-    [InlineData("1", "2")]
-    [InlineData("2", "1")]
-    public void Service_sends_past_a_file_whose_time_it_cannot_read(string due, string unreadable)
+    [InlineData("1")]
+    [InlineData("2")]
+    public void Service_sends_past_a_file_whose_time_it_cannot_read(string unreadable)
     {
         Directory.CreateDirectory(Pickup);
         foreach (string name in new[] { "1", "2" })
         {
-            File.WriteAllLines(Path.Combine(Pickup, name), name == due
-                ? new[] { DateTime.Now.AddMinutes(-2).ToString(), "+111", "due" }
-                : new[] { "not a time", "+999", "kept" });
+            File.WriteAllLines(Path.Combine(Pickup, name), name == unreadable
+                ? new[] { "not a time", "+999", "kept" }
+                : new[] { DateTime.Now.AddMinutes(-2).ToString(), "+111", "due" });
         }
 
         ServicePass();
