@@ -40,7 +40,7 @@ namespace DelayedSMSSenderSvc
                             // File layout: the first line is the send time, the second is the
                             // recipient, and the rest is the body.
                             string dateString = fp.ReadLine();
-                            string from = fp.ReadLine();
+                            string recipient = fp.ReadLine();
                             string messageString = fp.ReadToEnd();
 
                             DateTime dateTime = DateTime.Parse(dateString);
@@ -50,7 +50,7 @@ namespace DelayedSMSSenderSvc
                             // file in place.
                             if (diff.TotalMinutes > 0 && diff.TotalMinutes < 10)
                             {
-                                SmsMessage msg = new SmsMessage(from, messageString);
+                                SmsMessage msg = new SmsMessage(recipient, messageString);
                                 msg.Send();
                                 processed = true;
                             }
