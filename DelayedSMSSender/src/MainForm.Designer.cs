@@ -128,12 +128,12 @@ namespace DelayedSMSSender
             // menuItem_Pending
             // 
             this.menuItem_Pending.Text = "Pending";
-            this.menuItem_Pending.Click += new System.EventHandler(this.menuItem_Pending_Click_1);
+            this.menuItem_Pending.Click += new System.EventHandler(this.menuItem_Pending_Click);
             // 
             // menuItem_quit
             // 
             this.menuItem_quit.Text = "Done";
-            this.menuItem_quit.Click += new System.EventHandler(this.menuItem_quit_Click_1);
+            this.menuItem_quit.Click += new System.EventHandler(this.menuItem_quit_Click);
             // 
             // menuItem_Send
             // 

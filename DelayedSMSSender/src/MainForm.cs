@@ -229,13 +229,7 @@ namespace DelayedSMSSender
 
 
 
-        private void menuItem_Pending_Click(object sender, EventArgs e)
-        {
-
-        }
-
-
-        private void menuItem_quit_Click_1(object sender, EventArgs e)
+        private void menuItem_quit_Click(object sender, EventArgs e)
         {
             Register.KeyStatus k = Register.IsRegistered(m_regkey);
             if (k != Register.KeyStatus.Licensed)
@@ -302,7 +296,7 @@ namespace DelayedSMSSender
             }
         }
 
-        private void menuItem_Pending_Click_1(object sender, EventArgs e)
+        private void menuItem_Pending_Click(object sender, EventArgs e)
         {
             // Pending lists whatever is in this folder, so it is created first if missing.
             validatePickupDir();
