@@ -234,8 +234,7 @@ namespace DelayedSMSSender
             Register.KeyStatus k = Register.IsRegistered(m_regkey);
             if (k != Register.KeyStatus.Licensed)
             {
-                MessageBoxButtons btns = MessageBoxButtons.OK;
-                System.Windows.Forms.MessageBox.Show(String.Format("Thank you for trying out DelayedSMSSender!\n\nDon't forget to register DelayedSMSSender at {0}", shop), "Quit", btns, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                System.Windows.Forms.MessageBox.Show(String.Format("Thank you for trying out DelayedSMSSender!\n\nDon't forget to register DelayedSMSSender at {0}", shop), "Quit", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
             }
 
             Application.Exit();
